@@ -248,8 +248,9 @@ namespace Ixlelin.Framework.UI
 
         public void Render(HtmlTextWriter objWriter)
         {
-            bool bAccess = new ZZDocsPermission { Trans = Trans }
-                .AccessRight(UID_CODE, XLiveManagement.getInstance()[_ZZLiveBlock]["LOGON_ID"], "ACCESS");
+            ZZDocsPermission objDocsPermission = new ZZDocsPermission();
+            objDocsPermission.Trans = Trans;
+            bool bAccess = objDocsPermission.AccessRight(UID_CODE, XLiveManagement.getInstance()[_ZZLiveBlock]["LOGON_ID"], "ACCESS");
             if (!bAccess)
             {
                 _Exceptions = new List<LogisticException> { new LogisticException(UID_CODE, "NotAccessRight", "") };
