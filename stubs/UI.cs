@@ -66,7 +66,7 @@ namespace Ixlelin.Framework.UI
     /// <summary>The request's page and event fields; IsPostBack is "1" on a POST.</summary>
     public class XStatus : VContexts
     {
-        internal static readonly string[] Fields = { "ZZLiveBlock", "LOGON_LANG", "ZZVIEW_STATUS_CODE", "ZZVIEW_STAGEU_CODE",
+        private static readonly string[] Fields = { "ZZLiveBlock", "LOGON_LANG", "ZZVIEW_STATUS_CODE", "ZZVIEW_STAGEU_CODE",
             "ZZEventArgs", "ZZEventStatus", "ZZEventStage", "ZZEventOpts" };
 
         public void OnInit(HttpContext objHttpContext)
