@@ -118,14 +118,14 @@ namespace Ixlelin.Framework.UI
             objQLite.Make();
             QueryRows objQueryRows = new QueryRows(Trans);
             objQueryRows.CommandText = objQLite.SQLStatement + " ORDER BY 1 LIMIT " + (_PageSize + 1) + " OFFSET " + (Page - 1) * _PageSize;
-            objQueryRows.Top = _PageSize;
             objQueryRows.Open();
             _Wxf = new Wxf();
             _Wxf.XDeclareStart();
             objQLite.AttributeMappings.ForEach(_Wxf.XDeclare);
             ZZCOLUMN objCOLUMN = new ZZCOLUMN();
             objCOLUMN.Trans = Trans;
-            while (!objQueryRows.EOF)
+            int iRow = 0;
+            while (!objQueryRows.EOF && iRow++ < _PageSize)
             {
                 _Wxf.AddNew();
                 List<string> listPK = new List<string>();
@@ -143,7 +143,7 @@ namespace Ixlelin.Framework.UI
                 _Wxf.Update();
                 objQueryRows.MoveNext();
             }
-            _More = objQueryRows.Top > 0 && !objQueryRows.EOF;
+            _More = !objQueryRows.EOF;
             objQueryRows.Close();
         }
 

@@ -182,7 +182,9 @@ namespace UID02811A.Tests
             {
                 Sql("INSERT INTO FGNHDTM (FG_NO, REFX_NO) VALUES ('FGN0000" + i + "', '" + (i < 27 ? "bulk" : "") + "')");
             }
-            Assert.Equal(15, GridRows(Page()).Length);
+            string strFirst = Page();
+            Assert.Equal(15, GridRows(strFirst).Length);
+            Assert.Contains("name=\"Wxf_PAGE\" value=\"2\"", strFirst);
             Assert.Equal(8, GridRows(Page("Wxf_PAGE=2")).Length);
             string strPage = Page("Wxf_PAGE=2", "Txt_Quick_Field=ZZLOOKUP_ANY_COLUMN", "Txt_Quick_Lookup=bulk");
             Assert.Equal(new[] { "FGN000025", "FGN000026" }, GridRows(strPage));
