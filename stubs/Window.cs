@@ -124,6 +124,7 @@ namespace Ixlelin.Framework.UI
             objQLite.AttributeMappings.ForEach(_Wxf.XDeclare);
             ZZCOLUMN objCOLUMN = new ZZCOLUMN();
             objCOLUMN.Trans = Trans;
+            List<bool> listKey = objQLite.AttributeMappings.Select(x => { objCOLUMN.getDefault(x.TableName, x.ColumnName); return objCOLUMN.PK_COLUMN_BIT; }).ToList();
             int iRow = 0;
             while (!objQueryRows.EOF && iRow++ < _PageSize)
             {
@@ -133,8 +134,7 @@ namespace Ixlelin.Framework.UI
                 {
                     AttributeMapping objMap = objQLite.AttributeMappings[i];
                     _Wxf[objMap.Name] = objQueryRows[i];
-                    objCOLUMN.getDefault(objMap.TableName, objMap.ColumnName);
-                    if (objCOLUMN.PK_COLUMN_BIT)
+                    if (listKey[i])
                     {
                         listPK.Add(ZZGeneral.Base64Encoder(objMap.ColumnName + "=" + objQueryRows[i]));
                     }
