@@ -594,6 +594,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(FGNHDTMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("FG_NO", _Entity.FG_NO);
+            _DataPermission.TABLE_NAME = "FGNHDTM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject objData = Trans.RetrieveEntity(objRetrieveEntity);
             if (objData != null)
