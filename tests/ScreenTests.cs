@@ -92,6 +92,11 @@ namespace UID02811A.Tests
             Assert.Equal("FGN000003", Value(strPage, "Txt_FGNHDTM_FG_NO"));
             Assert.True(Editable(strPage, "Txt_FGNHDTM_TRANS_CODE"));
             Assert.False(Editable(strPage, "Txt_FGNHDTM_COMP_CODE"));
+
+            strPanels = Value(Page("ZZEventArgs=RETRIEVE|LOOKUP", "Txt_Quick_Lookup=FGN000002"), "ZZPanels");
+            strPage = Page("ZZEventArgs=RETRIEVE|ACTIVETAB", "ZZEventStatus=UPDATE", "ZZPanels=" + strPanels);
+            Assert.Equal("FG_NO", Value(strPage, "Txt_Quick_Field"));
+            Assert.Equal(new[] { "FGN000002" }, GridRows(strPage));
         }
 
         [Fact]

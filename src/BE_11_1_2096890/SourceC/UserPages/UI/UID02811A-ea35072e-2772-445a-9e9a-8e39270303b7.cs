@@ -100,7 +100,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02811AV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "FG_NO";
                     _UID02811AV.ZZPanels["UID02811A", "lookup"] = _UID02811AV.ZZLookup;
-                    _UID02811AV.ZZPanels["UID02811A", "column"] = _UID02811AV.ZZLookup;
+                    _UID02811AV.ZZPanels["UID02811A", "column"] = "FG_NO";
                 }
             }
 
