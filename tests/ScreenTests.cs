@@ -175,9 +175,12 @@ namespace UID02811A.Tests
         [Fact]
         public void J11_UserDefinedEventKeepsThePostedValues()
         {
+            Sql("INSERT INTO ZZBUTTON VALUES ('UID02811A_FUNS', 1, 'Approve', 'APPROVE|Y', 'VIEW'), ('ADVANCE', 1, 'Print', 'PRINT|A4', 'VIEW')");
             string strPage = Page("ZZEventArgs=PRINT|A4", "ZZEventStatus=UPDATE", "Txt_FGNHDTM_FG_NO=FGN000003", "Txt_FGNHDTM_REFX_NO=typed");
             Assert.Equal("typed", Value(strPage, "Txt_FGNHDTM_REFX_NO"));
             Assert.True(Editable(strPage, "Txt_FGNHDTM_REFX_NO"));
+            Assert.Contains("value=\"APPROVE|Y\"", strPage);
+            Assert.Contains("value=\"PRINT|A4\"", strPage);
         }
 
         [Fact]

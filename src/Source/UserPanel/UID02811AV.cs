@@ -559,6 +559,8 @@ namespace Ixlelin.UserPanel
             _ZZBTNSAdv.Process();
             //--Result Rendering HTML
             oWindow.AddToolBar(objWebBTNS);
+            oWindow.AddToolBar(_ZZBTNS.XWebBTNS);
+            oWindow.AddToolBar(_ZZBTNSAdv.XWebBTNS);
 
             objFGNHDTM_USTAGE_CODE.Text = ZZVIEW_STAGEU_CODE;
             _STATUS_DATA["ZZVIEW_STATUS_CODE"] = ZZVIEW_STATUS_CODE;
