@@ -18,8 +18,6 @@ using System.Drawing.Printing;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Policy;
 using System.Security.Principal;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
 using System.Messaging;
 using Ixlelin.Framework.Business;
 using Ixlelin.Framework;
@@ -333,7 +331,6 @@ namespace Ixlelin.UserPanel
 		{
 			_UID02811AV.OnInit(objHttpContext);
 			base.DbName = _UID02811AV.DbName; //Db_Connection		
-			base.DbName = _UID02811AV.DbName;
 			base.ZZEventArgs = _UID02811AV.ZZEventArgs;
 			base.ZZVIEW_STATUS_CODE = _UID02811AV.ZZVIEW_STATUS_CODE;
 
