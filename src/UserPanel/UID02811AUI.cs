@@ -62,7 +62,7 @@ namespace Ixlelin.UserPanel
 			_XEventArgs.UDEF_CODE = cDefined_Code;
             UID02811AE oUID02811AE = _UID02811AV.Entity;
 
-            string lc_lookup; Spliter zz;
+            string lc_lookup; Spliter oPK_DATA;
 
 
             if (cDefined_Code == "LOOKUP")
@@ -105,14 +105,14 @@ namespace Ixlelin.UserPanel
 
             if (cDefined_Code == "PICKUP")
             {
-                zz = new Spliter(_UID02811AV.ZZEventOpts);
-                zz.Separator = '|';
-                zz.Separatorb = '=';
-                zz.DecodeBase64 = true;
-                zz.Split();
+                oPK_DATA = new Spliter(_UID02811AV.ZZEventOpts);
+                oPK_DATA.Separator = '|';
+                oPK_DATA.Separatorb = '=';
+                oPK_DATA.DecodeBase64 = true;
+                oPK_DATA.Split();
 
                 // Entity ////////////
-                oUID02811AE.FG_NO = zz["FG_NO"];
+                oUID02811AE.FG_NO = oPK_DATA["FG_NO"];
             }
 
             if (cDefined_Code == "ACTIVETAB")
