@@ -293,9 +293,8 @@ namespace Ixlelin.UserPanel
             Wxf objWxf = new Wxf();
 
             objWxf.XDeclareStart();
-            foreach (AttributeMapping objAttr in objQLite.AttributeMappings)
+            foreach (AttributeMapping objMap in objQLite.AttributeMappings)
             {
-                AttributeMapping objMap = (AttributeMapping)objAttr;
                 objWxf.XDeclare(objMap);
             }
             objWxf.XDeclareFinal();
@@ -308,9 +307,8 @@ namespace Ixlelin.UserPanel
                 strPK_DATA = "";
                 objWxf.AddNew();
                 int iCOLUMN_NO = 0;
-                foreach (AttributeMapping objAttr in objQLite.AttributeMappings)
+                foreach (AttributeMapping objMap in objQLite.AttributeMappings)
                 {
-                    AttributeMapping objMap = (AttributeMapping)objAttr;
                     objWxf[objMap.Name] = objQueryRows[iCOLUMN_NO];
                     objCOLUMN.getDefault(objMap.TableName, objMap.ColumnName);
                     if (objCOLUMN.PK_COLUMN_BIT)
@@ -693,8 +691,7 @@ namespace Ixlelin.UserPanel
                     List<EntityObject> listEntity = Trans.RetrieveEntitys(objQuery);
                     for (int iEntity = 0; iEntity < listEntity.Count; iEntity++)
                     {
-                        FGNDTLMEntity objEntity = (FGNDTLMEntity)listEntity[iEntity];
-                        Trans.DeleteEntity(objEntity);
+                        Trans.DeleteEntity(listEntity[iEntity]);
                     }
                 }
                 else
