@@ -192,8 +192,8 @@ namespace Ixlelin.UserPanel
             _WebOption.Name = "Txt_Quick_Field";
             _WebOption.STATUS_CODE = "VIEW";
             _WebOption.VIEW_STATUS_CODE = "VIEW";
-            bool lbl_ZZLOOKUP_ANY_COLUMN = _ZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
-            if (lbl_ZZLOOKUP_ANY_COLUMN == true)
+            bool _ZZLOOKUP_ANY_COLUMN = _ZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
+            if (_ZZLOOKUP_ANY_COLUMN)
             {
                 _WebOption.Add("ZZLOOKUP_ANY_COLUMN", _Captions.Caption(UID_CODE, "lbl_ZZLOOKUP_ANY_COLUMN"));
                 _WebOption.STATUS_CODE = "HIDDEN";
@@ -574,21 +574,21 @@ namespace Ixlelin.UserPanel
             _WebCellsPanel.Pointer_Value = _UID02811AEntity.PK_DATA;
             if (_WebCellsPanel.USQL_CODE != "") {
                 if (_WebOption.Text != "" && _WebLookup.Text != "") {
-                    String _Text1 = "";
-                    _Text1 += ";FGNHDTM.FG_NO";
-                    _Text1 += ";FGNHDTM.COMP_CODE";
-                    _Text1 += ";FGNHDTM.ODTP_STATUS";
-                    _Text1 += ";FGNHDTM.TRANS_CODE";
-                    _Text1 += ";FGNHDTM.WH_CODE";
-                    _Text1 += ";FGNHDTM.ODTP_CODE";
-                    _Text1 += ";FGNHDTM.REFX_NO";
-                    _Text1 += ";FGNHDTM.DOC_NO";
-                    _Text1 += ";FGNHDTM.FGN_ODTP_RMKS";
+                    String _LookupColumns = "";
+                    _LookupColumns += ";FGNHDTM.FG_NO";
+                    _LookupColumns += ";FGNHDTM.COMP_CODE";
+                    _LookupColumns += ";FGNHDTM.ODTP_STATUS";
+                    _LookupColumns += ";FGNHDTM.TRANS_CODE";
+                    _LookupColumns += ";FGNHDTM.WH_CODE";
+                    _LookupColumns += ";FGNHDTM.ODTP_CODE";
+                    _LookupColumns += ";FGNHDTM.REFX_NO";
+                    _LookupColumns += ";FGNHDTM.DOC_NO";
+                    _LookupColumns += ";FGNHDTM.FGN_ODTP_RMKS";
                     ZZTrace.Error(ZFILE_NAME, "lookup_xxxxxx" + _WebOption.Text);
                     if (_WebOption.Text.IndexOf(";") >= 0) {
                         _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", _WebOption.Text, _WebLookup.Text);
                     } else if (_WebOption.Text == "ZZLOOKUP_ANY_COLUMN") {
-                        _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", _Text1, _WebLookup.Text);
+                        _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", _LookupColumns, _WebLookup.Text);
                     } else {
                         _WebCellsPanel.AddXWhereClause("", _WebOption.Text, _WebLookup.Text);
                     }
