@@ -18,7 +18,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J1_OpenShowsFormLookupToolbarGridAndFirstRecord()
+        public void OpenShowsFormLookupToolbarGridAndFirstRecord()
         {
             string strPage = Page();
             Assert.Equal("FGN000001", Value(strPage, "Txt_FGNHDTM_FG_NO"));
@@ -31,7 +31,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J2_DeepLinkShowsThatRecord()
+        public void DeepLinkShowsThatRecord()
         {
             Assert.Equal("FGN000002", Value(Page("lnk_FGNHDTM_FG_NO=FGN000002"), "Txt_FGNHDTM_FG_NO"));
         }
@@ -43,7 +43,7 @@ namespace UID02811A.Tests
         [InlineData("CANCEL", "FGN000003", "FGN000001", "")]
         [InlineData("NEXT", "FGN000003", "FGN000003", "DataEOF")]
         [InlineData("PREV", "FGN000001", "FGN000001", "DataBOF")]
-        public void J3_BrowseToTheNeighbourOrStopAtTheEnds(string cMove, string cFrom, string cShown, string cLogistic)
+        public void BrowseToTheNeighbourOrStopAtTheEnds(string cMove, string cFrom, string cShown, string cLogistic)
         {
             string strPage = Page("ZZEventArgs=RETRIEVE|" + cMove, "ZZEventStatus=VIEW", "Txt_FGNHDTM_FG_NO=" + cFrom);
             Assert.Equal(cShown, Value(strPage, "Txt_FGNHDTM_FG_NO"));
@@ -52,7 +52,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J3_BrowseDescendingWhenSettingSaysSoAndBlankOnEmptyTable()
+        public void BrowseDescendingWhenSettingSaysSoAndBlankOnEmptyTable()
         {
             Sql("INSERT INTO ZZSETTING VALUES ('ZZOrderByAsc', 'NO')");
             Assert.Equal("FGN000001", Value(Page("ZZEventArgs=RETRIEVE|NEXT", "Txt_FGNHDTM_FG_NO=FGN000002"), "Txt_FGNHDTM_FG_NO"));
@@ -61,7 +61,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J4_LookupFindsOnAnyColumnOrOneColumnAndFiltersTheGrid()
+        public void LookupFindsOnAnyColumnOrOneColumnAndFiltersTheGrid()
         {
             string strPage = Page("ZZEventArgs=RETRIEVE|LOOKUP", "Txt_Quick_Field=ZZLOOKUP_ANY_COLUMN", "Txt_Quick_Lookup=GAMM");
             Assert.Equal("FGN000003", Value(strPage, "Txt_FGNHDTM_FG_NO"));
@@ -77,7 +77,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J5_PickupShowsTheRowsRecordMarkedInTheGrid()
+        public void PickupShowsTheRowsRecordMarkedInTheGrid()
         {
             string strPage = Page("ZZEventArgs=RETRIEVE|PICKUP", "ZZEventStatus=VIEW", "ZZEventOpts=" + PK("FGN000003"));
             Assert.Equal("FGN000003", Value(strPage, "Txt_FGNHDTM_FG_NO"));
@@ -85,7 +85,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J6_EditTakesThePanelsRecordWithUpdateFieldsEditable()
+        public void EditTakesThePanelsRecordWithUpdateFieldsEditable()
         {
             string strPanels = Value(Page("lnk_FGNHDTM_FG_NO=FGN000003"), "ZZPanels");
             string strPage = Page("ZZEventArgs=RETRIEVE|ACTIVETAB", "ZZEventStatus=UPDATE", "ZZPanels=" + strPanels, "Txt_FGNHDTM_FG_NO=FGN000001");
@@ -100,7 +100,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J7_NewFillsDefaultsAndTheTransactionCodesOrderTypeAndWarehouse()
+        public void NewFillsDefaultsAndTheTransactionCodesOrderTypeAndWarehouse()
         {
             string strPage = Page("ZZEventArgs=DEFAULT", "ZZEventStatus=ADDNEW", "Txt_FGNHDTM_TRANS_CODE=FGIN");
             Assert.Equal("C01", Value(strPage, "Txt_FGNHDTM_COMP_CODE"));
@@ -111,7 +111,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J8_AddNumbersAndStampsTheNewNote()
+        public void AddNumbersAndStampsTheNewNote()
         {
             string strPage = Page(With(NewNote, "ZZEventArgs=ADDNEW", "ZZEventStatus=VIEW"));
             Assert.Equal("FGN000004", Value(strPage, "Txt_FGNHDTM_FG_NO"));
@@ -122,7 +122,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J8_AddRefusesMissingOrUnknownCodesAndWithoutTheRight()
+        public void AddRefusesMissingOrUnknownCodesAndWithoutTheRight()
         {
             string strPage = Page("ZZEventArgs=ADDNEW", "Txt_FGNHDTM_TRANS_CODE=NOPE", "Txt_FGNHDTM_WH_CODE=NOPE", "Txt_FGNHDTM_ODTP_CODE=FGN");
             Assert.Contains("COMP_CODE: DataMiss", strPage);
@@ -135,7 +135,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J9_UpdateChangesTheRowAndStampsIt()
+        public void UpdateChangesTheRowAndStampsIt()
         {
             string strPage = Page(With(NewNote, "ZZEventArgs=UPDATE", "ZZEventStatus=VIEW", "Txt_FGNHDTM_FG_NO=FGN000001", "Txt_FGNHDTM_ODTP_STATUS=Draft"));
             Assert.Equal("NEW", Value(strPage, "Txt_FGNHDTM_REFX_NO"));
@@ -143,7 +143,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J9_UpdateRefusesPostedMissingUnknownAndWithoutTheRight()
+        public void UpdateRefusesPostedMissingUnknownAndWithoutTheRight()
         {
             Assert.Contains("FG_NO: Posted FGN000002", Page(With(NewNote, "ZZEventArgs=UPDATE", "Txt_FGNHDTM_FG_NO=FGN000002")));
             Assert.Contains("FG_NO: DataNotFd FGN000009", Page(With(NewNote, "ZZEventArgs=UPDATE", "Txt_FGNHDTM_FG_NO=FGN000009")));
@@ -154,7 +154,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J10_DeleteRemovesHeaderAndLinesAndShowsTheNext()
+        public void DeleteRemovesHeaderAndLinesAndShowsTheNext()
         {
             string strPage = Page("ZZEventArgs=DELETE", "ZZEventStatus=VIEW", "Txt_FGNHDTM_FG_NO=FGN000001");
             Assert.Equal("FGN000002", Value(strPage, "Txt_FGNHDTM_FG_NO"));
@@ -163,7 +163,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J10_DeleteRefusesPostedMissingAndWithoutTheRight()
+        public void DeleteRefusesPostedMissingAndWithoutTheRight()
         {
             Assert.Contains("FG_NO: Posted FGN000002", Page("ZZEventArgs=DELETE", "Txt_FGNHDTM_FG_NO=FGN000002"));
             Assert.Contains("FG_NO: DataMiss", Page("ZZEventArgs=DELETE", "Txt_FGNHDTM_FG_NO="));
@@ -173,7 +173,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J11_UserDefinedEventKeepsThePostedValues()
+        public void UserDefinedEventKeepsThePostedValues()
         {
             Sql("INSERT INTO ZZBUTTON VALUES ('UID02811A_FUNS', 1, 'Approve', 'APPROVE|Y', 'VIEW'), ('ADVANCE', 1, 'Print', 'PRINT|A4', 'VIEW')");
             string strPage = Page("ZZEventArgs=PRINT|A4", "ZZEventStatus=UPDATE", "Txt_FGNHDTM_FG_NO=FGN000003", "Txt_FGNHDTM_REFX_NO=typed");
@@ -184,7 +184,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J12_GridPagesFifteenRowsKeepingTheFilter()
+        public void GridPagesFifteenRowsKeepingTheFilter()
         {
             for (int i = 10; i < 30; i++)
             {
@@ -200,7 +200,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J14_SecurityCaptionsOnlyWithTheRightAndCustomFieldsByType()
+        public void SecurityCaptionsOnlyWithTheRightAndCustomFieldsByType()
         {
             Sql("INSERT INTO ZZCDF VALUES ('UID02811A', 'D1', 'D', 10, 0, 'ADDNEW', 'YES', '', 'Due', 1),"
                 + " ('UID02811A', 'L1', 'L', 1, 0, '', 'YES', '', 'Checked', 2), ('UID02811A', 'N1', 'N', 8, 2, '', 'NO', 'lbl_FG_NO', '', 3),"
@@ -219,7 +219,7 @@ namespace UID02811A.Tests
         [Theory]
         [InlineData("ZZLiveBlock=UNKNOWN", "ZZEventArgs=RETRIEVE|FIRST")]
         [InlineData("ZZLiveBlock=DEMO0001", "ZZEventArgs=DEFAULT")]
-        public void J15_NoAccessShowsNotAccessRightAndNoData(string cBlock, string cEvent)
+        public void NoAccessShowsNotAccessRightAndNoData(string cBlock, string cEvent)
         {
             Sql("DELETE FROM ZZRIGHT WHERE RIGHT_CODE = 'ACCESS'");
             string strPage = Page(cBlock, cEvent, "Txt_FGNHDTM_TRANS_CODE=FGIN");

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace UID02811A.Tests
 {
-    /// <summary>J13: another screen calls UID02811AM.Search.</summary>
+    /// <summary>Another screen calls UID02811AM.Search.</summary>
     public class SearchTests : ScreenFixture
     {
         private static UID02811AE Search(string cLOGON_ID, params string[] aryFilters)
@@ -29,7 +29,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J13_SearchReturnsAtMostTenRowsMatchingEveryFilterWithTheirKeys()
+        public void SearchReturnsAtMostTenRowsMatchingEveryFilterWithTheirKeys()
         {
             Sql("INSERT INTO FGNHDTM (FG_NO) VALUES ('FGN000011'), ('FGN000012'), ('FGN000013'), ('FGN000014'), ('FGN000015'),"
                 + " ('FGN000016'), ('FGN000017'), ('FGN000018'), ('FGN000019'), ('FGN000020')");
@@ -42,7 +42,7 @@ namespace UID02811A.Tests
         }
 
         [Fact]
-        public void J13_SearchWithoutAccessRefuses()
+        public void SearchWithoutAccessRefuses()
         {
             Sql("DELETE FROM ZZRIGHT WHERE RIGHT_CODE = 'ACCESS'");
             UID02811AE objEntity = Search("ADMIN");
